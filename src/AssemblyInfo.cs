@@ -1,0 +1,2 @@
+using System.Reflection;
+[assembly: AssemblyVersion("7.4.2.25")]
