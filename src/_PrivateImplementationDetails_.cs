@@ -1,4 +1,3 @@
-using Il2CppInterop.Runtime.Injection;
 using System.Runtime.InteropServices;
 using Il2CppInterop.Common.Attributes;
 using Il2CppSystem;

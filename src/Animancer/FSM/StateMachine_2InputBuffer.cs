@@ -2,7 +2,6 @@ using System;
 using Animancer.FSM;
 using Il2CppInterop.Common.Attributes;
 using Il2CppInterop.Runtime;
-using Il2CppInterop.Runtime.Attributes;
 
 namespace Animancer.FSM
 {
