@@ -444,6 +444,253 @@ namespace Animancer.FSM
             return IL2CPP.Il2CppStringToManaged(ptr);
         }
 
+        [CallerCount(0)]
+        public unsafe StateMachine(TKey key, TState state)
+            : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<StateMachine<TKey, TState>>.NativeClassPtr))
+        {
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[2];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            intPtr[1] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)state);
+            IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+        }
+
+        [CallerCount(0)]
+        public unsafe StateMachine(Il2CppSystem.Collections.Generic.IDictionary<TKey, TState> dictionary, TKey key, TState state)
+            : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<StateMachine<TKey, TState>>.NativeClassPtr))
+        {
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[3];
+            *intPtr = IL2CPP.Il2CppObjectBaseToPtr(dictionary);
+            intPtr[1] = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            intPtr[2] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)state);
+            IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_IDictionary_2_TKey_TState_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+        }
+
+        [CallerCount(0)]
+        public unsafe bool TrySetState(TKey key, TState state)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[2];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            intPtr[1] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)state);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_TrySetState_Public_Boolean_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+        }
+
+        [CallerCount(0)]
+        public unsafe TState TrySetState(TKey key)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[1];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_TrySetState_Public_TState_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return IL2CPP.PointerToValueGeneric<TState>(ptr, false, true);
+        }
+
+        [CallerCount(0)]
+        public virtual unsafe Il2CppSystem.Object Animancer_FSM_IKeyedStateMachine_TKey__TrySetState(TKey key)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[1];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Animancer_FSM_IKeyedStateMachine_TKey__TrySetState_Private_Virtual_Final_New_Object_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return (ptr == IntPtr.Zero) ? null : Il2CppObjectPool.Get<Il2CppSystem.Object>(ptr);
+        }
+
+        [CallerCount(0)]
+        public unsafe bool TryResetState(TKey key, TState state)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[2];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            intPtr[1] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)state);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_TryResetState_Public_Boolean_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+        }
+
+        [CallerCount(0)]
+        public unsafe TState TryResetState(TKey key)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[1];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_TryResetState_Public_TState_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return IL2CPP.PointerToValueGeneric<TState>(ptr, false, true);
+        }
+
+        [CallerCount(0)]
+        public virtual unsafe Il2CppSystem.Object Animancer_FSM_IKeyedStateMachine_TKey__TryResetState(TKey key)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[1];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Animancer_FSM_IKeyedStateMachine_TKey__TryResetState_Private_Virtual_Final_New_Object_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return (ptr == IntPtr.Zero) ? null : Il2CppObjectPool.Get<Il2CppSystem.Object>(ptr);
+        }
+
+        [CallerCount(0)]
+        public unsafe void ForceSetState(TKey key, TState state)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[2];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            intPtr[1] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)state);
+            IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_ForceSetState_Public_Void_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+        }
+
+        [CallerCount(0)]
+        public unsafe TState ForceSetState(TKey key)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[1];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_ForceSetState_Public_TState_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return IL2CPP.PointerToValueGeneric<TState>(ptr, false, true);
+        }
+
+        [CallerCount(0)]
+        public virtual unsafe Il2CppSystem.Object Animancer_FSM_IKeyedStateMachine_TKey__ForceSetState(TKey key)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[1];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Animancer_FSM_IKeyedStateMachine_TKey__ForceSetState_Private_Virtual_Final_New_Object_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return (ptr == IntPtr.Zero) ? null : Il2CppObjectPool.Get<Il2CppSystem.Object>(ptr);
+        }
+
+        public virtual unsafe TState this[TKey key]
+        {
+            [CallerCount(0)]
+            get
+            {
+                IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+                IntPtr exc = default(IntPtr);
+                IntPtr* intPtr = stackalloc IntPtr[1];
+                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+                IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_Item_Public_Virtual_Final_New_get_TState_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+                Il2CppException.RaiseExceptionIfNecessary(exc);
+                return IL2CPP.PointerToValueGeneric<TState>(ptr, false, true);
+            }
+            [CallerCount(0)]
+            set
+            {
+                IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+                IntPtr exc = default(IntPtr);
+                IntPtr* intPtr = stackalloc IntPtr[2];
+                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+                intPtr[1] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)value);
+                IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_set_Item_Public_Virtual_Final_New_set_Void_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+                Il2CppException.RaiseExceptionIfNecessary(exc);
+            }
+        }
+
+        [CallerCount(0)]
+        public virtual unsafe bool TryGetValue(TKey key, out TState value)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr slot = IntPtr.Zero;
+            IntPtr* intPtr = stackalloc IntPtr[2];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            intPtr[1] = (IntPtr)(&slot);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_TryGetValue_Public_Virtual_Final_New_Boolean_TKey_byref_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            value = IL2CPP.PointerToValueGeneric<TState>((IntPtr)(&slot), true, false);
+            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+        }
+
+        [CallerCount(0)]
+        public virtual unsafe void Add(TKey key, TState state)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[2];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            intPtr[1] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)state);
+            IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Add_Public_Virtual_Final_New_Void_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+        }
+
+        [CallerCount(0)]
+        public virtual unsafe bool Remove(TKey key)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[1];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Remove_Public_Virtual_Final_New_Boolean_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+        }
+
+        [CallerCount(0)]
+        public virtual unsafe bool ContainsKey(TKey key)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[1];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_ContainsKey_Public_Virtual_Final_New_Boolean_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+        }
+
+        [CallerCount(0)]
+        public virtual unsafe void CopyTo(Il2CppReferenceArray<Il2CppSystem.Collections.Generic.KeyValuePair<TKey, TState>> array, int arrayIndex)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[2];
+            *intPtr = IL2CPP.Il2CppObjectBaseToPtr(array);
+            intPtr[1] = (IntPtr)(&arrayIndex);
+            IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_CopyTo_Public_Virtual_Final_New_Void_Il2CppReferenceArray_1_KeyValuePair_2_TKey_TState_Int32_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+        }
+
+        [CallerCount(0)]
+        public unsafe TState GetState(TKey key)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[1];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_GetState_Public_TState_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+            return IL2CPP.PointerToValueGeneric<TState>(ptr, false, true);
+        }
+
+        [CallerCount(0)]
+        public unsafe void SetFakeKey(TKey key)
+        {
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default(IntPtr);
+            IntPtr* intPtr = stackalloc IntPtr[1];
+            *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+            IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_SetFakeKey_Public_Void_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+            Il2CppException.RaiseExceptionIfNecessary(exc);
+        }
+
         /// <summary>
         /// Resolves the closed native generic type from the open StateMachine`2 and the native
         /// classes of TKey and TState; those two type arguments must already have native class
