@@ -2,6 +2,7 @@ using System;
 using Animancer.FSM;
 using Il2CppInterop.Common.Attributes;
 using Il2CppInterop.Runtime;
+using Il2CppInterop.Runtime.InteropTypes;
 
 namespace Animancer.FSM
 {
@@ -38,6 +39,16 @@ namespace Animancer.FSM
                     Il2CppException.RaiseExceptionIfNecessary(exc);
                     return IL2CPP.PointerToValueGeneric<TKey>(ptr, false, true);
                 }
+                [CallerCount(0)]
+                set
+                {
+                    IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+                    IntPtr exc = default(IntPtr);
+                    IntPtr* intPtr = stackalloc IntPtr[1];
+                    *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&value) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)value);
+                    IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_set_Key_Public_set_Void_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+                    Il2CppException.RaiseExceptionIfNecessary(exc);
+                }
             }
 
             /// <summary>
@@ -66,6 +77,32 @@ namespace Animancer.FSM
                 IntPtr* intPtr = stackalloc IntPtr[1];
                 *intPtr = IL2CPP.Il2CppObjectBaseToPtr(stateMachine);
                 IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_StateMachine_2_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+                Il2CppException.RaiseExceptionIfNecessary(exc);
+            }
+
+            [CallerCount(0)]
+            public unsafe bool Buffer(TKey key, float timeOut)
+            {
+                IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+                IntPtr exc = default(IntPtr);
+                IntPtr* intPtr = stackalloc IntPtr[2];
+                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+                intPtr[1] = (IntPtr)(&timeOut);
+                IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Buffer_Public_Boolean_TKey_Single_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+                Il2CppException.RaiseExceptionIfNecessary(exc);
+                return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+            }
+
+            [CallerCount(0)]
+            public unsafe void Buffer(TKey key, TState state, float timeOut)
+            {
+                IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+                IntPtr exc = default(IntPtr);
+                IntPtr* intPtr = stackalloc IntPtr[3];
+                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+                intPtr[1] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)state);
+                intPtr[2] = (IntPtr)(&timeOut);
+                IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Buffer_Public_Void_TKey_TState_Single_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
                 Il2CppException.RaiseExceptionIfNecessary(exc);
             }
 

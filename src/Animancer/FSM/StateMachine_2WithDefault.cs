@@ -2,6 +2,7 @@ using System;
 using Animancer.FSM;
 using Il2CppInterop.Common.Attributes;
 using Il2CppInterop.Runtime;
+using Il2CppInterop.Runtime.InteropTypes;
 using Il2CppInterop.Runtime.Runtime;
 
 namespace Animancer.FSM
@@ -40,6 +41,16 @@ namespace Animancer.FSM
                     Il2CppException.RaiseExceptionIfNecessary(exc);
                     return IL2CPP.PointerToValueGeneric<TKey>(ptr, false, true);
                 }
+                [CallerCount(0)]
+                set
+                {
+                    IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+                    IntPtr exc = default(IntPtr);
+                    IntPtr* intPtr = stackalloc IntPtr[1];
+                    *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&value) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)value);
+                    IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_set_DefaultKey_Public_set_Void_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+                    Il2CppException.RaiseExceptionIfNecessary(exc);
+                }
             }
 
             /// <summary>
@@ -54,6 +65,17 @@ namespace Animancer.FSM
                 IntPtr exc = default(IntPtr);
                 IntPtr* intPtr = null;
                 IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+                Il2CppException.RaiseExceptionIfNecessary(exc);
+            }
+
+            [CallerCount(0)]
+            public unsafe WithDefault(TKey key)
+                : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<StateMachine<TKey, TState>.WithDefault>.NativeClassPtr))
+            {
+                IntPtr exc = default(IntPtr);
+                IntPtr* intPtr = stackalloc IntPtr[1];
+                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+                IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
                 Il2CppException.RaiseExceptionIfNecessary(exc);
             }
 
