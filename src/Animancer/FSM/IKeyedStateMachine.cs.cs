@@ -24,8 +24,6 @@ namespace Animancer.FSM {
             NativeMethodInfoPtr_get_CurrentKey_Public_Abstract_Virtual_New_get_TKey_0 = Il2CppInterop.Runtime.IL2CPP.GetIl2CppMethodByToken(Il2CppInterop.Runtime.Il2CppClassPointerStore<IKeyedStateMachine<TKey>>.NativeClassPtr, 100663464);
             NativeMethodInfoPtr_get_PreviousKey_Public_Abstract_Virtual_New_get_TKey_0 = Il2CppInterop.Runtime.IL2CPP.GetIl2CppMethodByToken(Il2CppInterop.Runtime.Il2CppClassPointerStore<IKeyedStateMachine<TKey>>.NativeClassPtr, 100663465);
             NativeMethodInfoPtr_get_NextKey_Public_Abstract_Virtual_New_get_TKey_0 = Il2CppInterop.Runtime.IL2CPP.GetIl2CppMethodByToken(Il2CppInterop.Runtime.Il2CppClassPointerStore<IKeyedStateMachine<TKey>>.NativeClassPtr, 100663466);
-            // The three setter method infos are resolved here, but no member of this class invokes
-            // them.
             NativeMethodInfoPtr_TrySetState_Public_Abstract_Virtual_New_Object_TKey_0 = Il2CppInterop.Runtime.IL2CPP.GetIl2CppMethodByToken(Il2CppInterop.Runtime.Il2CppClassPointerStore<IKeyedStateMachine<TKey>>.NativeClassPtr, 100663467);
             NativeMethodInfoPtr_TryResetState_Public_Abstract_Virtual_New_Object_TKey_0 = Il2CppInterop.Runtime.IL2CPP.GetIl2CppMethodByToken(Il2CppInterop.Runtime.Il2CppClassPointerStore<IKeyedStateMachine<TKey>>.NativeClassPtr, 100663468);
             NativeMethodInfoPtr_ForceSetState_Public_Abstract_Virtual_New_Object_TKey_0 = Il2CppInterop.Runtime.IL2CPP.GetIl2CppMethodByToken(Il2CppInterop.Runtime.Il2CppClassPointerStore<IKeyedStateMachine<TKey>>.NativeClassPtr, 100663469);
@@ -76,6 +74,39 @@ namespace Animancer.FSM {
                 Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exc);
                 return Il2CppInterop.Runtime.IL2CPP.PointerToValueGeneric<TKey>(ret, false, true);
             }
+        }
+
+        [Il2CppInterop.Common.Attributes.CallerCount(0)]
+        public unsafe virtual Il2CppSystem.Object TrySetState(TKey key) {
+            Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default;
+            IntPtr* arg = stackalloc IntPtr[1];
+            arg[0] = typeof(TKey).IsValueType ? (IntPtr)(&key) : Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtr((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)key);
+            IntPtr ret = Il2CppInterop.Runtime.IL2CPP.il2cpp_runtime_invoke(Il2CppInterop.Runtime.IL2CPP.il2cpp_object_get_virtual_method(Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtr(this), NativeMethodInfoPtr_TrySetState_Public_Abstract_Virtual_New_Object_TKey_0), Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)arg, ref exc);
+            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exc);
+            return ret == IntPtr.Zero ? null : Il2CppInterop.Runtime.Runtime.Il2CppObjectPool.Get<Il2CppSystem.Object>(ret);
+        }
+
+        [Il2CppInterop.Common.Attributes.CallerCount(0)]
+        public unsafe virtual Il2CppSystem.Object TryResetState(TKey key) {
+            Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default;
+            IntPtr* arg = stackalloc IntPtr[1];
+            arg[0] = typeof(TKey).IsValueType ? (IntPtr)(&key) : Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtr((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)key);
+            IntPtr ret = Il2CppInterop.Runtime.IL2CPP.il2cpp_runtime_invoke(Il2CppInterop.Runtime.IL2CPP.il2cpp_object_get_virtual_method(Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtr(this), NativeMethodInfoPtr_TryResetState_Public_Abstract_Virtual_New_Object_TKey_0), Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)arg, ref exc);
+            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exc);
+            return ret == IntPtr.Zero ? null : Il2CppInterop.Runtime.Runtime.Il2CppObjectPool.Get<Il2CppSystem.Object>(ret);
+        }
+
+        [Il2CppInterop.Common.Attributes.CallerCount(0)]
+        public unsafe virtual Il2CppSystem.Object ForceSetState(TKey key) {
+            Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr exc = default;
+            IntPtr* arg = stackalloc IntPtr[1];
+            arg[0] = typeof(TKey).IsValueType ? (IntPtr)(&key) : Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtr((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)key);
+            IntPtr ret = Il2CppInterop.Runtime.IL2CPP.il2cpp_runtime_invoke(Il2CppInterop.Runtime.IL2CPP.il2cpp_object_get_virtual_method(Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtr(this), NativeMethodInfoPtr_ForceSetState_Public_Abstract_Virtual_New_Object_TKey_0), Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)arg, ref exc);
+            Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exc);
+            return ret == IntPtr.Zero ? null : Il2CppInterop.Runtime.Runtime.Il2CppObjectPool.Get<Il2CppSystem.Object>(ret);
         }
 
         private static readonly IntPtr NativeMethodInfoPtr_get_CurrentKey_Public_Abstract_Virtual_New_get_TKey_0;

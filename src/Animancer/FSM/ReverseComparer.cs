@@ -1,6 +1,7 @@
 using System;
 using Il2CppInterop.Common.Attributes;
 using Il2CppInterop.Runtime;
+using Il2CppInterop.Runtime.InteropTypes;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;
 using Il2CppInterop.Runtime.Runtime;
 
@@ -36,6 +37,19 @@ public class ReverseComparer<T> : Il2CppSystem.Object
         // body on it.
         IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Private_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)null, ref exception);
         Il2CppException.RaiseExceptionIfNecessary(exception);
+    }
+
+    [CallerCount(0)]
+    public virtual unsafe int Compare(T x, T y)
+    {
+        IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+        IntPtr exception = default;
+        IntPtr* arguments = stackalloc IntPtr[2];
+        arguments[0] = typeof(T).IsValueType ? (IntPtr)(&x) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)x);
+        arguments[1] = typeof(T).IsValueType ? (IntPtr)(&y) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)y);
+        IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Compare_Public_Virtual_Final_New_Int32_T_T_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)arguments, ref exception);
+        Il2CppException.RaiseExceptionIfNecessary(exception);
+        return *(int*)IL2CPP.il2cpp_object_unbox(result);
     }
 
     public ReverseComparer(IntPtr pointer)
