@@ -25,11 +25,11 @@ public sealed class _PrivateImplementationDetails_ : Il2CppSystem.Object {
     }
 
     /// <summary>
-    /// The native type's name records its byte size, 818. With explicit layout and no declared
-    /// fields, this managed struct does not reserve that size.
+    /// The native type's name records its byte size, 818. The explicit layout reserves that size,
+    /// so the native data copied into this managed struct fits.
     /// </summary>
     [ObfuscatedName("<PrivateImplementationDetails>+__StaticArrayInitTypeSize=818")]
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Explicit, Size = 818)]
     public struct ValueTypeNPrivateSealed0 {
         static ValueTypeNPrivateSealed0() {
             // The nested class is resolved through the outer class pointer, so the outer static
@@ -39,7 +39,7 @@ public sealed class _PrivateImplementationDetails_ : Il2CppSystem.Object {
     }
 
     [ObfuscatedName("<PrivateImplementationDetails>+__StaticArrayInitTypeSize=849")]
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Explicit, Size = 849)]
     public struct ValueTypeNPrivateSealed1 {
         static ValueTypeNPrivateSealed1() {
             Il2CppInterop.Runtime.Il2CppClassPointerStore<_PrivateImplementationDetails_.ValueTypeNPrivateSealed1>.NativeClassPtr = Il2CppInterop.Runtime.IL2CPP.GetIl2CppNestedType(Il2CppInterop.Runtime.Il2CppClassPointerStore<_PrivateImplementationDetails_>.NativeClassPtr, "__StaticArrayInitTypeSize=849");
