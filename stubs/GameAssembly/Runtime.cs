@@ -178,14 +178,6 @@ public sealed unsafe class Klass
 
     public Klass ArrayOf() => arrayOf ??= new Klass(Image, Namespace, Name + "[]") { Element = this };
 
-    public bool IsSubclassOf(Klass other)
-    {
-        for (var k = this; k != null; k = k.Parent)
-            if (k == other)
-                return true;
-        return false;
-    }
-
     public IntPtr TypeObject
     {
         get
