@@ -104,14 +104,14 @@ public static unsafe class FsmImage
             .Add(100663416, ".ctor", 3, (m, self, a) => Void(() => { NewMachine(m, self, a[0]); ForceKey(self, Arg(K(m), a[1]), a[2]); }))
             .Add(100663417, "InitializeAfterDeserialize", 0, (_, self, _) => Void(() => InitializeKeyed(self)), isVirtual: true)
             .Add(100663418, "TrySetState", 2, (m, self, a) => Bool(TrySetKey(self, Arg(K(m), a[0]), a[1])))
-            .Add(100663419, "TrySetState", 1, TrySetByKey)
-            .Add(100663420, "Animancer.FSM.IKeyedStateMachine<TKey>.TrySetState", 1, TrySetByKey, isVirtual: true)
+            .Add(100663419, "TrySetState", 1, (m, self, a) => EnterByKey(m, self, Arg(K(m), a[0]), TrySetKey))
+            .Add(100663420, "Animancer.FSM.IKeyedStateMachine<TKey>.TrySetState", 1, (m, self, a) => EnterByKey(m, self, Arg(K(m), a[0]), TrySetKey), isVirtual: true)
             .Add(100663421, "TryResetState", 2, (m, self, a) => Bool(TryResetKey(self, Arg(K(m), a[0]), a[1])))
-            .Add(100663422, "TryResetState", 1, TryResetByKey)
-            .Add(100663423, "Animancer.FSM.IKeyedStateMachine<TKey>.TryResetState", 1, TryResetByKey, isVirtual: true)
+            .Add(100663422, "TryResetState", 1, (m, self, a) => EnterByKey(m, self, Arg(K(m), a[0]), TryResetKey))
+            .Add(100663423, "Animancer.FSM.IKeyedStateMachine<TKey>.TryResetState", 1, (m, self, a) => EnterByKey(m, self, Arg(K(m), a[0]), TryResetKey), isVirtual: true)
             .Add(100663424, "ForceSetState", 2, (m, self, a) => Void(() => ForceKey(self, Arg(K(m), a[0]), a[1])))
-            .Add(100663425, "ForceSetState", 1, ForceByKey)
-            .Add(100663426, "Animancer.FSM.IKeyedStateMachine<TKey>.ForceSetState", 1, ForceByKey, isVirtual: true)
+            .Add(100663425, "ForceSetState", 1, (m, self, a) => EnterByKey(m, self, Arg(K(m), a[0]), Forced))
+            .Add(100663426, "Animancer.FSM.IKeyedStateMachine<TKey>.ForceSetState", 1, (m, self, a) => EnterByKey(m, self, Arg(K(m), a[0]), Forced), isVirtual: true)
             .Add(100663427, "get_Item", 1, (m, self, a) => Lookup(m, self, Arg(K(m), a[0])), isVirtual: true)
             .Add(100663428, "set_Item", 2, (m, self, a) => Void(() => SetItem(Ref(self, Dictionary), Arg(K(m), a[0]), Arg(S(m), a[1]))), isVirtual: true)
             .Add(100663429, "TryGetValue", 2, TryGetValue, isVirtual: true)
@@ -159,11 +159,11 @@ public static unsafe class FsmImage
             {
                 InitializeKeyed(self);
                 if (Current(self) == IntPtr.Zero)
-                    ForceKey(self, Get(self, "_DefaultKey"), Lookup(m, self, Get(self, "_DefaultKey")));
+                    EnterByKey(m, self, Get(self, "_DefaultKey"), Forced);
             }), isVirtual: true)
-            .Add(100663461, "TrySetDefaultState", 0, (m, self, _) => Lookup(m, self, Get(self, "_DefaultKey")) is var s && TrySetKey(self, Get(self, "_DefaultKey"), s) ? s : IntPtr.Zero)
-            .Add(100663462, "TryResetDefaultState", 0, (m, self, _) => Lookup(m, self, Get(self, "_DefaultKey")) is var s && TryResetKey(self, Get(self, "_DefaultKey"), s) ? s : IntPtr.Zero)
-            .Add(100663463, "<.ctor>b__5_0", 0, (m, self, _) => Void(() => ForceKey(self, Get(self, "_DefaultKey"), Lookup(m, self, Get(self, "_DefaultKey")))));
+            .Add(100663461, "TrySetDefaultState", 0, (m, self, _) => EnterByKey(m, self, Get(self, "_DefaultKey"), TrySetKey))
+            .Add(100663462, "TryResetDefaultState", 0, (m, self, _) => EnterByKey(m, self, Get(self, "_DefaultKey"), TryResetKey))
+            .Add(100663463, "<.ctor>b__5_0", 0, (m, self, _) => Void(() => EnterByKey(m, self, Get(self, "_DefaultKey"), Forced)));
     }
 
     static Klass K(Method m) => m.Klass.Args[0];
@@ -284,16 +284,15 @@ public static unsafe class FsmImage
 
     static bool TryResetKey(IntPtr machine, byte[] key, IntPtr state) => TryReset(machine, state, () => ForceKey(machine, key, state));
 
-    static IntPtr TrySetByKey(Method m, IntPtr self, IntPtr* a) => Lookup(m, self, Arg(K(m), a[0])) is var s && TrySetKey(self, Arg(K(m), a[0]), s) ? s : IntPtr.Zero;
-
-    static IntPtr TryResetByKey(Method m, IntPtr self, IntPtr* a) => Lookup(m, self, Arg(K(m), a[0])) is var s && TryResetKey(self, Arg(K(m), a[0]), s) ? s : IntPtr.Zero;
-
-    static IntPtr ForceByKey(Method m, IntPtr self, IntPtr* a)
+    static bool Forced(IntPtr machine, byte[] key, IntPtr state)
     {
-        var state = Lookup(m, self, Arg(K(m), a[0]));
-        ForceKey(self, Arg(K(m), a[0]), state);
-        return state;
+        ForceKey(machine, key, state);
+        return true;
     }
+
+    /// <summary>Looks the key's state up and tries to enter it; the state entered, or null when refused.</summary>
+    static IntPtr EnterByKey(Method m, IntPtr self, byte[] key, Func<IntPtr, byte[], IntPtr, bool> enter) =>
+        Lookup(m, self, key) is var state && enter(self, key, state) ? state : IntPtr.Zero;
 
     /// <summary>The state of that key; an unknown key raises a native KeyNotFoundException.</summary>
     static IntPtr Lookup(Method m, IntPtr self, byte[] key)
