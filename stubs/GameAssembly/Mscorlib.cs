@@ -97,22 +97,18 @@ public static unsafe class Mscorlib
 
     public static int IndexOf(IntPtr dictionary, byte[] key) => Entries(dictionary).FindIndex(e => e.Key.SequenceEqual(key));
 
-    public static IntPtr Collection(IntPtr dictionary, int kind)
-    {
-        var klass = Dictionary.Nested[kind == 1 ? "KeyCollection" : "ValueCollection"].Close(Memory.ClassOf(dictionary).Args);
-        var collection = Memory.New(klass);
-        Memory.SetRef(collection, "_dictionary", dictionary);
-        Memory.Set(collection, "_kind", BitConverter.GetBytes(kind));
-        return collection;
-    }
+    public static IntPtr Collection(IntPtr dictionary, int kind) => View(kind == 1 ? "KeyCollection" : "ValueCollection", dictionary, kind);
 
     /// <summary>An enumerator of the pairs (kind 0), the keys (1) or the values (2).</summary>
-    public static IntPtr Enumerator(IntPtr dictionary, int kind)
+    public static IntPtr Enumerator(IntPtr dictionary, int kind) => View("Enumerator", dictionary, kind);
+
+    /// <summary>An object of a nested class of the dictionary's own closed class, over that dictionary.</summary>
+    static IntPtr View(string nested, IntPtr dictionary, int kind)
     {
-        var enumerator = Memory.New(Dictionary.Nested["Enumerator"].Close(Memory.ClassOf(dictionary).Args));
-        Memory.SetRef(enumerator, "_dictionary", dictionary);
-        Memory.Set(enumerator, "_kind", BitConverter.GetBytes(kind));
-        return enumerator;
+        var view = Memory.New(Dictionary.Nested[nested].Close(Memory.ClassOf(dictionary).Args));
+        Memory.SetRef(view, "_dictionary", dictionary);
+        Memory.Set(view, "_kind", BitConverter.GetBytes(kind));
+        return view;
     }
 
     static IntPtr MoveNext(Method method, IntPtr self, IntPtr* args)
