@@ -150,4 +150,18 @@ public class KeyedStateMachineTests
             machine.AddRange(new Il2CppStructArray<int>([2, 3]), new Il2CppReferenceArray<DelegateState>([a]))).Message);
         Assert.Equal(1, machine.Count);
     }
+
+    [Fact]
+    public void TakesStringKeysByTheirText()
+    {
+        var (a, b, c) = (Logged(log, "a"), Logged(log, "b"), Logged(log, "c"));
+        var machine = new StateMachine<string, DelegateState>();
+        machine.Add("idle", a);
+        machine.AddRange(new Il2CppStringArray(["walk", "jump"]), new Il2CppReferenceArray<DelegateState>([b, c]));
+        machine.TrySetState("idle");
+        Assert.Equal(b.Pointer, machine.TrySetState(new string("walk".ToCharArray())).Pointer);
+        Assert.Equal(("walk", "idle"), (machine.CurrentKey, machine.PreviousKey));
+        Assert.Contains("KeyNotFoundException", Assert.Throws<Il2CppException>(() => machine.TrySetState("swim")).Message);
+        Assert.True(ReverseComparer<string>.Instance.Compare("a", "b") > 0);
+    }
 }

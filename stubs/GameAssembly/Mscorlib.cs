@@ -95,7 +95,10 @@ public static unsafe class Mscorlib
         return dictionary;
     }
 
-    public static int IndexOf(IntPtr dictionary, byte[] key) => Entries(dictionary).FindIndex(e => e.Key.SequenceEqual(key));
+    /// <summary>A string key is found by its text, any other key by its bytes.</summary>
+    public static int IndexOf(IntPtr dictionary, byte[] key) => Memory.ClassOf(dictionary).Args[0] == String
+        ? Entries(dictionary).FindIndex(e => Memory.Text(Memory.Pointer(e.Key)) == Memory.Text(Memory.Pointer(key)))
+        : Entries(dictionary).FindIndex(e => e.Key.SequenceEqual(key));
 
     public static IntPtr Collection(IntPtr dictionary, int kind) => View(kind == 1 ? "KeyCollection" : "ValueCollection", dictionary, kind);
 

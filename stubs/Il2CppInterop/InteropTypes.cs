@@ -72,6 +72,17 @@ namespace Il2CppInterop.Runtime.InteropTypes.Arrays
         }
     }
 
+    public class Il2CppStringArray : Il2CppArrayBase<string>
+    {
+        public Il2CppStringArray(string[] values) : base(NewArray(values.Length)) => Fill(values);
+
+        public override unsafe string this[int index]
+        {
+            get => IL2CPP.PointerToValueGeneric<string>(ElementPointer(index), true, false);
+            set => *(IntPtr*)ElementPointer(index) = IL2CPP.ManagedStringToIl2Cpp(value);
+        }
+    }
+
     /// <summary>An array of wrappers; an element of a native value type sits inline and is boxed when read.</summary>
     public class Il2CppReferenceArray<T> : Il2CppArrayBase<T> where T : Il2CppObjectBase
     {

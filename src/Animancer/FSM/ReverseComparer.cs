@@ -45,8 +45,8 @@ public class ReverseComparer<T> : Il2CppSystem.Object
         IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
         IntPtr exception = default;
         IntPtr* arguments = stackalloc IntPtr[2];
-        arguments[0] = typeof(T).IsValueType ? (IntPtr)(&x) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)x);
-        arguments[1] = typeof(T).IsValueType ? (IntPtr)(&y) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)y);
+        arguments[0] = typeof(T).IsValueType ? (IntPtr)(&x) : typeof(T) == typeof(string) ? IL2CPP.ManagedStringToIl2Cpp((string)(object)x) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)x);
+        arguments[1] = typeof(T).IsValueType ? (IntPtr)(&y) : typeof(T) == typeof(string) ? IL2CPP.ManagedStringToIl2Cpp((string)(object)y) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)y);
         IntPtr result = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Compare_Public_Virtual_Final_New_Int32_T_T_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)arguments, ref exception);
         Il2CppException.RaiseExceptionIfNecessary(exception);
         return *(int*)IL2CPP.il2cpp_object_unbox(result);

@@ -45,7 +45,7 @@ namespace Animancer.FSM
                     IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
                     IntPtr exc = default(IntPtr);
                     IntPtr* intPtr = stackalloc IntPtr[1];
-                    *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&value) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)value);
+                    *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&value) : typeof(TKey) == typeof(string) ? IL2CPP.ManagedStringToIl2Cpp((string)(object)value) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)value);
                     IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_set_Key_Public_set_Void_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
                     Il2CppException.RaiseExceptionIfNecessary(exc);
                 }
@@ -86,7 +86,7 @@ namespace Animancer.FSM
                 IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
                 IntPtr exc = default(IntPtr);
                 IntPtr* intPtr = stackalloc IntPtr[2];
-                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : typeof(TKey) == typeof(string) ? IL2CPP.ManagedStringToIl2Cpp((string)(object)key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
                 intPtr[1] = (IntPtr)(&timeOut);
                 IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Buffer_Public_Boolean_TKey_Single_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
                 Il2CppException.RaiseExceptionIfNecessary(exc);
@@ -99,7 +99,7 @@ namespace Animancer.FSM
                 IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
                 IntPtr exc = default(IntPtr);
                 IntPtr* intPtr = stackalloc IntPtr[3];
-                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : typeof(TKey) == typeof(string) ? IL2CPP.ManagedStringToIl2Cpp((string)(object)key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
                 intPtr[1] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)state);
                 intPtr[2] = (IntPtr)(&timeOut);
                 IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Buffer_Public_Void_TKey_TState_Single_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);

@@ -47,7 +47,7 @@ namespace Animancer.FSM
                     IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
                     IntPtr exc = default(IntPtr);
                     IntPtr* intPtr = stackalloc IntPtr[1];
-                    *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&value) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)value);
+                    *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&value) : typeof(TKey) == typeof(string) ? IL2CPP.ManagedStringToIl2Cpp((string)(object)value) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)value);
                     IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_set_DefaultKey_Public_set_Void_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
                     Il2CppException.RaiseExceptionIfNecessary(exc);
                 }
@@ -74,7 +74,7 @@ namespace Animancer.FSM
             {
                 IntPtr exc = default(IntPtr);
                 IntPtr* intPtr = stackalloc IntPtr[1];
-                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
+                *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : typeof(TKey) == typeof(string) ? IL2CPP.ManagedStringToIl2Cpp((string)(object)key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
                 IntPtr value = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
                 Il2CppException.RaiseExceptionIfNecessary(exc);
             }
