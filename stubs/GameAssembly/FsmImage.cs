@@ -17,11 +17,11 @@ public static unsafe class FsmImage
 
     static readonly string[] Files = ["DelegateState.cs", "IKeyedStateMachine.cs", "IOwnedState.cs", "IPrioritizable.cs",
         "ReverseComparer.cs", "StateExtensions.cs", "StateMachine1.cs", "StateMachine1InputBuffer.cs", "StateMachine2.cs",
-        "StateMachine2InputBuffer.cs", "StateMachine2WithDefault.cs", "IState.cs", "StateChange.cs"];
+        "StateMachine2InputBuffer.cs", "StateMachine2WithDefault.cs"];
 
     static readonly string[] Types = ["DelegateState", "IKeyedStateMachine`1", "IOwnedState`1", "IPrioritizable", "ReverseComparer`1",
         "StateExtensions", "StateMachine`1", "StateMachine`1/InputBuffer`1", "StateMachine`2", "StateMachine`2/InputBuffer",
-        "StateMachine`2/WithDefault", "IState", "StateChange`1"];
+        "StateMachine`2/WithDefault"];
 
     static IntPtr Bool(bool value) => Box("Boolean", value);
 
