@@ -295,19 +295,10 @@ public static unsafe class FsmImage
         Lookup(m, self, key) is var state && enter(self, key, state) ? state : IntPtr.Zero;
 
     /// <summary>The state of that key; an unknown key raises a native KeyNotFoundException.</summary>
-    static IntPtr Lookup(Method m, IntPtr self, byte[] key)
-    {
-        int index = Mscorlib.IndexOf(Ref(self, Dictionary), key);
-        if (index < 0)
-            throw Raise("System.Collections.Generic", "KeyNotFoundException", $"The given key '{Describe(K(m), key)}' was not present in the dictionary.");
-        return Pointer(Mscorlib.Entries(Ref(self, Dictionary))[index].Value);
-    }
+    static IntPtr Lookup(Method m, IntPtr self, byte[] key) => Pointer(Mscorlib.ValueOf(Ref(self, Dictionary), key)
+        ?? throw Raise("System.Collections.Generic", "KeyNotFoundException", $"The given key '{Describe(K(m), key)}' was not present in the dictionary."));
 
-    static IntPtr StateOf(IntPtr self, byte[] key)
-    {
-        int index = Mscorlib.IndexOf(Ref(self, Dictionary), key);
-        return index < 0 ? IntPtr.Zero : Pointer(Mscorlib.Entries(Ref(self, Dictionary))[index].Value);
-    }
+    static IntPtr StateOf(IntPtr self, byte[] key) => Mscorlib.ValueOf(Ref(self, Dictionary), key) is { } value ? Pointer(value) : IntPtr.Zero;
 
     static void Add(Method m, IntPtr dictionary, byte[] key, byte[] value)
     {
@@ -325,8 +316,7 @@ public static unsafe class FsmImage
             Mscorlib.Entries(dictionary)[index] = (key, value);
     }
 
-    static bool Contains(IntPtr dictionary, (byte[] Key, byte[] Value) pair) =>
-        Mscorlib.IndexOf(dictionary, pair.Key) is var index && index >= 0 && Mscorlib.Entries(dictionary)[index].Value.SequenceEqual(pair.Value);
+    static bool Contains(IntPtr dictionary, (byte[] Key, byte[] Value) pair) => Mscorlib.ValueOf(dictionary, pair.Key)?.SequenceEqual(pair.Value) == true;
 
     static bool Remove(IntPtr dictionary, (byte[] Key, byte[] Value) pair)
     {
@@ -340,10 +330,9 @@ public static unsafe class FsmImage
 
     static IntPtr TryGetValue(Method m, IntPtr self, IntPtr* a)
     {
-        int index = Mscorlib.IndexOf(Ref(self, Dictionary), Arg(K(m), a[0]));
-        var value = index < 0 ? new byte[IntPtr.Size] : Mscorlib.Entries(Ref(self, Dictionary))[index].Value;
-        Marshal.Copy(value, 0, a[1], value.Length);
-        return Bool(index >= 0);
+        var value = Mscorlib.ValueOf(Ref(self, Dictionary), Arg(K(m), a[0]));
+        Marshal.Copy(value ?? new byte[IntPtr.Size], 0, a[1], IntPtr.Size);
+        return Bool(value != null);
     }
 
     static IntPtr CopyTo(Method m, IntPtr self, IntPtr* a)

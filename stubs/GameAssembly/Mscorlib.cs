@@ -100,6 +100,9 @@ public static unsafe class Mscorlib
         ? Entries(dictionary).FindIndex(e => Memory.Text(Memory.Pointer(e.Key)) == Memory.Text(Memory.Pointer(key)))
         : Entries(dictionary).FindIndex(e => e.Key.SequenceEqual(key));
 
+    /// <summary>The value stored under that key, or null when the key is unknown.</summary>
+    public static byte[] ValueOf(IntPtr dictionary, byte[] key) => IndexOf(dictionary, key) is var index && index >= 0 ? Entries(dictionary)[index].Value : null;
+
     public static IntPtr Collection(IntPtr dictionary, int kind) => View(kind == 1 ? "KeyCollection" : "ValueCollection", dictionary, kind);
 
     /// <summary>An enumerator of the pairs (kind 0), the keys (1) or the values (2).</summary>
