@@ -27,8 +27,8 @@ public unsafe class GeneratedDataTests
         var files = _PrivateImplementationDetails_.F6A47B722B696A6B68BA1DDF4527417D23793F5F1E759090E961D9B1DB3631A6;
         var types = _PrivateImplementationDetails_.FBD934243E896573FF890A1B785A6DF24E2FDD3276B875BABF65898D5F9584B5;
 
-        Assert.Equal(818, sizeof(_PrivateImplementationDetails_.ValueTypeNPrivateSealed0));
-        Assert.Equal(849, sizeof(_PrivateImplementationDetails_.ValueTypeNPrivateSealed1));
+        Assert.Equal(818, sizeof(_PrivateImplementationDetails_.__StaticArrayInitTypeSize_818));
+        Assert.Equal(849, sizeof(_PrivateImplementationDetails_.__StaticArrayInitTypeSize_849));
         Assert.Equal(Bytes(data.FilePathsData), new ReadOnlySpan<byte>(&files, 818).ToArray());
         Assert.Equal(Bytes(data.TypesData), new ReadOnlySpan<byte>(&types, 849).ToArray());
         Assert.Contains(Bytes(data.TypesData), b => b != 0);

@@ -55,11 +55,7 @@ namespace Animancer.FSM
         private static readonly IntPtr NativeMethodInfoPtr_GetEnumerator_Public_Virtual_Final_New_IEnumerator_1_KeyValuePair_2_TKey_TState_0;
         private static readonly IntPtr NativeMethodInfoPtr_System_Collections_IEnumerable_GetEnumerator_Private_Virtual_Final_New_IEnumerator_0;
         private static readonly IntPtr NativeMethodInfoPtr_CopyTo_Public_Virtual_Final_New_Void_Il2CppReferenceArray_1_KeyValuePair_2_TKey_TState_Int32_0;
-        /// <summary>
-        /// This handle backs IsReadOnly; the member name is kept as it stands because it is what
-        /// the static constructor assigns.
-        /// </summary>
-        private static readonly IntPtr NativeMethodInfoPtr_Method_Private_Virtual_Final_New_get_Boolean_0;
+        private static readonly IntPtr NativeMethodInfoPtr_get_IsReadOnly_Private_Virtual_Final_New_get_Boolean_0;
         private static readonly IntPtr NativeMethodInfoPtr_GetState_Public_TState_TKey_0;
         private static readonly IntPtr NativeMethodInfoPtr_AddRange_Public_Void_Il2CppArrayBase_1_TKey_Il2CppArrayBase_1_TState_0;
         private static readonly IntPtr NativeMethodInfoPtr_SetFakeKey_Public_Void_TKey_0;
@@ -392,10 +388,6 @@ namespace Animancer.FSM
             return result;
         }
 
-        /// <summary>
-        /// Uses the handle named Method_Private_Virtual_Final_New_get_Boolean_0, which the static
-        /// constructor fills for this getter.
-        /// </summary>
         public virtual unsafe bool IsReadOnly
         {
             [CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 724358, XrefRangeEnd = 724361, MetadataInitTokenRva = 0L, MetadataInitFlagRva = 0L)]
@@ -405,7 +397,7 @@ namespace Animancer.FSM
                 IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
                 IntPtr exc = default(IntPtr);
                 IntPtr* intPtr = null;
-                IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Method_Private_Virtual_Final_New_get_Boolean_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
+                IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_IsReadOnly_Private_Virtual_Final_New_get_Boolean_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
                 Il2CppException.RaiseExceptionIfNecessary(exc);
                 return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
             }
@@ -747,7 +739,7 @@ namespace Animancer.FSM
             NativeMethodInfoPtr_GetEnumerator_Public_Virtual_Final_New_IEnumerator_1_KeyValuePair_2_TKey_TState_0 = IL2CPP.GetIl2CppMethodByToken(Il2CppClassPointerStore<StateMachine<TKey, TState>>.NativeClassPtr, 100663440);
             NativeMethodInfoPtr_System_Collections_IEnumerable_GetEnumerator_Private_Virtual_Final_New_IEnumerator_0 = IL2CPP.GetIl2CppMethodByToken(Il2CppClassPointerStore<StateMachine<TKey, TState>>.NativeClassPtr, 100663441);
             NativeMethodInfoPtr_CopyTo_Public_Virtual_Final_New_Void_Il2CppReferenceArray_1_KeyValuePair_2_TKey_TState_Int32_0 = IL2CPP.GetIl2CppMethodByToken(Il2CppClassPointerStore<StateMachine<TKey, TState>>.NativeClassPtr, 100663442);
-            NativeMethodInfoPtr_Method_Private_Virtual_Final_New_get_Boolean_0 = IL2CPP.GetIl2CppMethodByToken(Il2CppClassPointerStore<StateMachine<TKey, TState>>.NativeClassPtr, 100663443);
+            NativeMethodInfoPtr_get_IsReadOnly_Private_Virtual_Final_New_get_Boolean_0 = IL2CPP.GetIl2CppMethodByToken(Il2CppClassPointerStore<StateMachine<TKey, TState>>.NativeClassPtr, 100663443);
             NativeMethodInfoPtr_GetState_Public_TState_TKey_0 = IL2CPP.GetIl2CppMethodByToken(Il2CppClassPointerStore<StateMachine<TKey, TState>>.NativeClassPtr, 100663444);
             NativeMethodInfoPtr_AddRange_Public_Void_Il2CppArrayBase_1_TKey_Il2CppArrayBase_1_TState_0 = IL2CPP.GetIl2CppMethodByToken(Il2CppClassPointerStore<StateMachine<TKey, TState>>.NativeClassPtr, 100663445);
             NativeMethodInfoPtr_SetFakeKey_Public_Void_TKey_0 = IL2CPP.GetIl2CppMethodByToken(Il2CppClassPointerStore<StateMachine<TKey, TState>>.NativeClassPtr, 100663446);
