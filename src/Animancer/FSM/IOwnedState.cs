@@ -18,14 +18,12 @@ public class IOwnedState<TState> : Il2CppInterop.Runtime.InteropTypes.Il2CppObje
             // Throws if this wrapper holds no native object, before any native call is made.
             Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
             System.IntPtr exc = default(System.IntPtr);
-            System.IntPtr* valueArray = null;
             // Resolves the override on the actual native object so a derived state's getter runs;
             // exc receives any native exception.
-            System.IntPtr obj = Il2CppInterop.Runtime.IL2CPP.il2cpp_runtime_invoke(Il2CppInterop.Runtime.IL2CPP.il2cpp_object_get_virtual_method(Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtr(this), NativeMethodInfoPtr_get_OwnerStateMachine_Public_Abstract_Virtual_New_get_StateMachine_1_TState_0), Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)valueArray, ref exc);
+            System.IntPtr obj = Il2CppInterop.Runtime.IL2CPP.il2cpp_runtime_invoke(Il2CppInterop.Runtime.IL2CPP.il2cpp_object_get_virtual_method(Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtr(this), NativeMethodInfoPtr_get_OwnerStateMachine_Public_Abstract_Virtual_New_get_StateMachine_1_TState_0), Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)null, ref exc);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exc);
-            System.IntPtr intPtr = obj;
             // A zero result means no owning machine and becomes null, not a wrapper.
-            return (intPtr == System.IntPtr.Zero) ? null : Il2CppInterop.Runtime.Runtime.Il2CppObjectPool.Get<StateMachine<TState>>(intPtr);
+            return (obj == System.IntPtr.Zero) ? null : Il2CppInterop.Runtime.Runtime.Il2CppObjectPool.Get<StateMachine<TState>>(obj);
         }
     }
 

@@ -63,13 +63,12 @@ public class ReverseComparer<T> : Il2CppSystem.Object
         {
             IntPtr pointer;
             IL2CPP.il2cpp_field_static_get_value(NativeFieldInfoPtr_Instance, (void*)(&pointer));
-            IntPtr value = pointer;
             // An unset native field maps to null instead of a wrapper around a zero pointer.
-            if (value == IntPtr.Zero)
+            if (pointer == IntPtr.Zero)
             {
                 return null;
             }
-            return Il2CppObjectPool.Get<ReverseComparer<T>>(value);
+            return Il2CppObjectPool.Get<ReverseComparer<T>>(pointer);
         }
         set
         {

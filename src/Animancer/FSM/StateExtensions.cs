@@ -113,7 +113,7 @@ namespace Animancer.FSM
             IntPtr exception = default;
             IntPtr* arguments = stackalloc IntPtr[1];
             arguments[0] = Il2CppInterop.Runtime.IL2CPP.Il2CppObjectBaseToPtr((Il2CppInterop.Runtime.InteropTypes.Il2CppObjectBase)(object)state);
-            IntPtr result = Il2CppInterop.Runtime.IL2CPP.il2cpp_runtime_invoke(MethodInfoStoreGeneric_ForceEnterState_Public_Static_Void_TState_0<TState>.Pointer, IntPtr.Zero, (void**)arguments, ref exception);
+            Il2CppInterop.Runtime.IL2CPP.il2cpp_runtime_invoke(MethodInfoStoreGeneric_ForceEnterState_Public_Static_Void_TState_0<TState>.Pointer, IntPtr.Zero, (void**)arguments, ref exception);
             Il2CppInterop.Runtime.Il2CppException.RaiseExceptionIfNecessary(exception);
         }
 
