@@ -51,7 +51,7 @@ public sealed class _PrivateImplementationDetails_ : Il2CppSystem.Object {
             _PrivateImplementationDetails_.__StaticArrayInitTypeSize_818 val;
             // The native value is copied straight into val's storage, so the managed struct must
             // be at least as large as the native data, 818 bytes here.
-            Il2CppInterop.Runtime.IL2CPP.il2cpp_field_static_get_value(_PrivateImplementationDetails_.NativeFieldInfoPtr_F6A47B722B696A6B68BA1DDF4527417D23793F5F1E759090E961D9B1DB3631A6, (void*)(&val));
+            Il2CppInterop.Runtime.IL2CPP.il2cpp_field_static_get_value(_PrivateImplementationDetails_.NativeFieldInfoPtr_F6A47B722B696A6B68BA1DDF4527417D23793F5F1E759090E961D9B1DB3631A6, &val);
             return val;
         }
     }
@@ -60,7 +60,7 @@ public sealed class _PrivateImplementationDetails_ : Il2CppSystem.Object {
         get {
             _PrivateImplementationDetails_.__StaticArrayInitTypeSize_849 val;
             // Same copy as above, where the native data is 849 bytes.
-            Il2CppInterop.Runtime.IL2CPP.il2cpp_field_static_get_value(_PrivateImplementationDetails_.NativeFieldInfoPtr_FBD934243E896573FF890A1B785A6DF24E2FDD3276B875BABF65898D5F9584B5, (void*)(&val));
+            Il2CppInterop.Runtime.IL2CPP.il2cpp_field_static_get_value(_PrivateImplementationDetails_.NativeFieldInfoPtr_FBD934243E896573FF890A1B785A6DF24E2FDD3276B875BABF65898D5F9584B5, &val);
             return val;
         }
     }

@@ -62,7 +62,7 @@ public class ReverseComparer<T> : Il2CppSystem.Object
         get
         {
             IntPtr pointer;
-            IL2CPP.il2cpp_field_static_get_value(NativeFieldInfoPtr_Instance, (void*)(&pointer));
+            IL2CPP.il2cpp_field_static_get_value(NativeFieldInfoPtr_Instance, &pointer);
             // An unset native field maps to null instead of a wrapper around a zero pointer.
             if (pointer == IntPtr.Zero)
             {

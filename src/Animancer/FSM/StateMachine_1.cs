@@ -45,7 +45,7 @@ namespace Animancer.FSM
                 IntPtr exc = default(IntPtr);
                 IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), NativeMethodInfoPtr_TryEnterState_Protected_Virtual_New_Boolean_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)null, ref exc);
                 Il2CppException.RaiseExceptionIfNecessary(exc);
-                return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+                return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
             }
 
             [CallerCount(0)]

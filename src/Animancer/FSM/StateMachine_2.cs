@@ -268,7 +268,7 @@ namespace Animancer.FSM
                 Il2CppException.RaiseExceptionIfNecessary(exc);
                 // Reading the unboxed value assumes a non-null boxed result; a zero pointer here
                 // would not be checked.
-                return *(int*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+                return *(int*)IL2CPP.il2cpp_object_unbox(ptr);
             }
         }
 
@@ -299,7 +299,7 @@ namespace Animancer.FSM
             IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Remove_Public_Virtual_Final_New_Boolean_KeyValuePair_2_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
             Il2CppException.RaiseExceptionIfNecessary(exc);
             // The boolean result comes back boxed and is read straight from the unboxed data.
-            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+            return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
         }
 
         [CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 724344, XrefRangeEnd = 724347, MetadataInitTokenRva = 0L, MetadataInitFlagRva = 0L)]
@@ -322,7 +322,7 @@ namespace Animancer.FSM
             *intPtr = IL2CPP.il2cpp_object_unbox(IL2CPP.Il2CppObjectBaseToPtrNotNull(item));
             IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Contains_Public_Virtual_Final_New_Boolean_KeyValuePair_2_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
             Il2CppException.RaiseExceptionIfNecessary(exc);
-            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+            return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
         }
 
         /// <summary>
@@ -381,7 +381,7 @@ namespace Animancer.FSM
                 IntPtr exc = default(IntPtr);
                 IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_get_IsReadOnly_Private_Virtual_Final_New_get_Boolean_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)null, ref exc);
                 Il2CppException.RaiseExceptionIfNecessary(exc);
-                return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+                return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
             }
         }
 
@@ -452,7 +452,7 @@ namespace Animancer.FSM
             intPtr[1] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)state);
             IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_TrySetState_Public_Boolean_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
             Il2CppException.RaiseExceptionIfNecessary(exc);
-            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+            return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
         }
 
         [CallerCount(0)]
@@ -489,7 +489,7 @@ namespace Animancer.FSM
             intPtr[1] = IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)state);
             IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_TryResetState_Public_Boolean_TKey_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
             Il2CppException.RaiseExceptionIfNecessary(exc);
-            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+            return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
         }
 
         [CallerCount(0)]
@@ -590,7 +590,7 @@ namespace Animancer.FSM
             IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_TryGetValue_Public_Virtual_Final_New_Boolean_TKey_byref_TState_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
             Il2CppException.RaiseExceptionIfNecessary(exc);
             value = IL2CPP.PointerToValueGeneric<TState>((IntPtr)(&slot), true, false);
-            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+            return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
         }
 
         [CallerCount(0)]
@@ -614,7 +614,7 @@ namespace Animancer.FSM
             *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : typeof(TKey) == typeof(string) ? IL2CPP.ManagedStringToIl2Cpp((string)(object)key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
             IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Remove_Public_Virtual_Final_New_Boolean_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
             Il2CppException.RaiseExceptionIfNecessary(exc);
-            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+            return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
         }
 
         [CallerCount(0)]
@@ -626,7 +626,7 @@ namespace Animancer.FSM
             *intPtr = typeof(TKey).IsValueType ? (IntPtr)(&key) : typeof(TKey) == typeof(string) ? IL2CPP.ManagedStringToIl2Cpp((string)(object)key) : IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)(object)key);
             IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_ContainsKey_Public_Virtual_Final_New_Boolean_TKey_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
             Il2CppException.RaiseExceptionIfNecessary(exc);
-            return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+            return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
         }
 
         [CallerCount(0)]
@@ -745,7 +745,7 @@ namespace Animancer.FSM
                 // The field address is the object pointer plus the field offset from native
                 // metadata.
                 IntPtr intPtr = (IntPtr)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__Dictionary_k__BackingField));
-                IntPtr intPtr2 = *(IntPtr*)(void*)intPtr;
+                IntPtr intPtr2 = *(IntPtr*)intPtr;
                 Il2CppSystem.Collections.Generic.IDictionary<TKey, TState> result;
                 if (intPtr2 == IntPtr.Zero)
                 {

@@ -88,7 +88,7 @@ namespace Animancer.FSM
                 intPtr[1] = (IntPtr)(&timeOut);
                 IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr_Buffer_Public_Boolean_TKey_Single_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)intPtr, ref exc);
                 Il2CppException.RaiseExceptionIfNecessary(exc);
-                return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+                return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
             }
 
             [CallerCount(0)]
@@ -116,7 +116,7 @@ namespace Animancer.FSM
                 IntPtr exc = default(IntPtr);
                 IntPtr ptr = IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), NativeMethodInfoPtr_TryEnterState_Protected_Virtual_Boolean_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)null, ref exc);
                 Il2CppException.RaiseExceptionIfNecessary(exc);
-                return *(bool*)(void*)IL2CPP.il2cpp_object_unbox(ptr);
+                return *(bool*)IL2CPP.il2cpp_object_unbox(ptr);
             }
 
             /// <summary>

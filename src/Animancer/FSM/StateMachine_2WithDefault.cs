@@ -189,7 +189,7 @@ namespace Animancer.FSM
                 get
                 {
                     IntPtr intPtr = (IntPtr)((byte*)IL2CPP.Il2CppObjectBaseToPtrNotNull(this) + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr_ForceSetDefaultState));
-                    IntPtr intPtr2 = *(IntPtr*)(void*)intPtr;
+                    IntPtr intPtr2 = *(IntPtr*)intPtr;
                     Il2CppSystem.Action result;
                     if (intPtr2 == IntPtr.Zero)
                     {
