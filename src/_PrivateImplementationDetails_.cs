@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using Il2CppInterop.Common.Attributes;
-using Il2CppSystem;
 
 /// <summary>
 /// Proxy for the module's compiler-generated holder of static initializer data. The attribute keeps
