@@ -50,8 +50,8 @@ public static unsafe class FsmImage
             .AddField("FBD934243E896573FF890A1B785A6DF24E2FDD3276B875BABF65898D5F9584B5", _ => size849, true).Done();
         details.Initializer = k =>
         {
-            Fill(k.Statics + k.Fields[0].Offset, 818, Files.Select(f => "Assets/Plugins/FSM/" + f));
-            Fill(k.Statics + k.Fields[1].Offset, 849, Types.Select(t => Ns + "." + t));
+            Fill(k.Statics + k.Fields[0].Offset, k.Fields[0].Size, Files.Select(f => "Assets/Plugins/FSM/" + f));
+            Fill(k.Statics + k.Fields[1].Offset, k.Fields[1].Size, Types.Select(t => Ns + "." + t));
         };
 
         DelegateState = Klass.Define(Image, Ns, "DelegateState", parent: _ => Mscorlib.Object)

@@ -76,7 +76,7 @@ public sealed unsafe class Klass
     public readonly IntPtr Ptr, TypePtr;
     public Klass Definition, Parent, Element;
     public Klass[] Args = [];
-    public int Arity, Size = 16;
+    public int Arity, Size = Memory.Header;
     public bool IsValueType;
     public List<Field> Fields = [];
     public List<Method> Methods = [];
@@ -105,7 +105,7 @@ public sealed unsafe class Klass
     public static Klass Define(string image, string ns, string name, int arity = 0, Func<Klass[], Klass> parent = null,
         bool valueType = false, int valueSize = 0, Klass outer = null)
     {
-        var klass = new Klass(image, ns, name, arity) { parentOf = parent, IsValueType = valueType, Size = 16 + valueSize };
+        var klass = new Klass(image, ns, name, arity) { parentOf = parent, IsValueType = valueType, Size = Memory.Header + valueSize };
         if (outer == null)
             Registry[$"{image}|{ns}|{name}"] = klass;
         else
@@ -113,7 +113,7 @@ public sealed unsafe class Klass
         return klass;
     }
 
-    public static int InlineSize(Klass type) => type != null && type.IsValueType ? type.Size - 16 : IntPtr.Size;
+    public static int InlineSize(Klass type) => type != null && type.IsValueType ? type.Size - Memory.Header : IntPtr.Size;
 
     public int ValueSize => InlineSize(this);
 

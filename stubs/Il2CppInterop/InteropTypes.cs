@@ -39,7 +39,7 @@ namespace Il2CppInterop.Runtime.InteropTypes.Arrays
         public int Length => (int)*(long*)(Pointer + 24);
 
         protected IntPtr ElementPointer(int index) => index >= 0 && index < Length
-            ? Pointer + 32 + index * Il2Cpp.il2cpp_array_element_size(Il2Cpp.il2cpp_object_get_class(Pointer))
+            ? Pointer + Memory.ArrayData + index * Il2Cpp.il2cpp_array_element_size(Il2Cpp.il2cpp_object_get_class(Pointer))
             : throw new IndexOutOfRangeException();
 
         public abstract T this[int index] { get; set; }
